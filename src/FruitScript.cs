@@ -73,8 +73,8 @@ public class FruitScript : MonoBehaviour {
 				gameObject.transform.localScale = changesize;
 				Cam.backgroundColor = changedcolor;
 				// Both coroutines undo the hit flash and enlarged scale after 0.1 seconds.
-				StartCoroutine ("waitforsss");
-				StartCoroutine ("waitforssss");
+				StartCoroutine ("ResetColors");
+				StartCoroutine ("ResetSize");
 
 			
 
@@ -94,8 +94,8 @@ public class FruitScript : MonoBehaviour {
 				fruitsprite.color = FruitChangeColor;
 				gameObject.transform.localScale = changesize;
 				Cam.backgroundColor = changedcolor;
-				StartCoroutine ("waitforsss");
-				StartCoroutine ("waitforssss");
+				StartCoroutine ("ResetColors");
+				StartCoroutine ("ResetSize");
 			
 			
 			
@@ -106,14 +106,14 @@ public class FruitScript : MonoBehaviour {
      // cam and image
       // recolor and time
 
-     IEnumerator waitforsss()
+     IEnumerator ResetColors()
 	{
 		yield return new WaitForSeconds (0.1f);
 		Cam.backgroundColor = ogcolor;
 		fruitsprite.color = FruitOgColor;
 	}
     // resizing
-     IEnumerator waitforssss()
+     IEnumerator ResetSize()
 	{
 		yield return new WaitForSeconds (0.1f);
 		gameObject.transform.localScale = ogsize;

@@ -13,7 +13,7 @@ public class SelfDestroy : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		StartCoroutine ("waitforss");
+		StartCoroutine ("DestroyAfterSecond");
 
 	}
 	
@@ -25,7 +25,7 @@ public class SelfDestroy : MonoBehaviour {
 	/// <summary>
 	/// Removes this object one second after Start, whatever it collides with meanwhile.
 	/// </summary>
-	IEnumerator waitforss()
+	IEnumerator DestroyAfterSecond()
 	{
 		yield return new WaitForSeconds (1f);
 		Destroy (this.gameObject);

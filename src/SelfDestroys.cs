@@ -13,7 +13,7 @@ public class SelfDestroys : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		StartCoroutine ("waitforss");
+		StartCoroutine ("DestroyAfterSecond");
 		
 	}
 	
@@ -25,7 +25,7 @@ public class SelfDestroys : MonoBehaviour {
 	/// <summary>
 	/// Same timing as SelfDestroy: the object is destroyed one second after Start.
 	/// </summary>
-	IEnumerator waitforss()
+	IEnumerator DestroyAfterSecond()
 	{
 		yield return new WaitForSeconds (1f);
 		Destroy (this.gameObject);
