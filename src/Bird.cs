@@ -31,10 +31,10 @@ public class Bird : MonoBehaviour {
 	
 	}
 
-	void OnCollisionEnter2D(Collision2D colss)
+	void OnCollisionEnter2D(Collision2D col)
 	{
 
-	if (colss.gameObject.CompareTag ("Destroy")) {
+	if (col.gameObject.CompareTag ("Destroy")) {
 			Destroy (this.gameObject);
 		}
 

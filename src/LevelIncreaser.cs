@@ -6,7 +6,7 @@ public class LevelIncreaser : MonoBehaviour {
 	public GameObject LeftDown;
 	public GameObject RightUp;
 	public GameObject RightDown;
-	float timees;
+	float timer;
 
 	public LevelIncreaser()
 	{
@@ -20,19 +20,19 @@ public class LevelIncreaser : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Counts seconds since this object began updating; lanes open at 3, 10 and 30 seconds.
-		timees = timees + Time.deltaTime;
+		timer = timer + Time.deltaTime;
 	
 
 		// SetActive is repeated every frame after the threshold, which has no further effect.
-		if (timees > 3) {
+		if (timer > 3) {
 						RightUp.SetActive (true);
 				}
 
-		    if (timees > 10) {
+		    if (timer > 10) {
 			LeftDown.SetActive(true);
 			}
 
-		    if (timees > 30) {
+		    if (timer > 30) {
 			RightDown.SetActive(true);
 			}
 
