@@ -23,9 +23,8 @@ public class BirdINs : MonoBehaviour {
 
 	void InsBird()
 	{
-		// The integer max is exclusive, so z is 1 to 9 and a red bird appears one time in nine.
-		int z = Random.Range (1, 10);
-		if (z == 5) {
+		// The integer max is exclusive, so the roll is 1 to 9 and a red bird appears one time in nine.
+		if (Random.Range (1, 10) == 5) {
 			Instantiate (RedBird, transform.position, Quaternion.identity);
 		} else {
 			Instantiate (Bird, transform.position, Quaternion.identity);
@@ -39,8 +38,7 @@ public class BirdINs : MonoBehaviour {
 	    /// </summary>
 	    IEnumerator waitForSec()
 	{
-		float timewait = Random.Range (1f, 5f);
-		yield return new WaitForSeconds (timewait);
+		yield return new WaitForSeconds (Random.Range (1f, 5f));
 		InsBird ();
 	}
 }

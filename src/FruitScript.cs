@@ -66,8 +66,7 @@ public class FruitScript : MonoBehaviour {
 			}
            // The integer max is exclusive: the index runs 0 to numberofcoinsound-1, which must not
            // exceed the coinsound length.
-           int lk= Random.Range(0, numberofcoinsound);
-            ScoreSoundsource.PlayOneShot(coinsound[lk]);
+            ScoreSoundsource.PlayOneShot(coinsound[Random.Range(0, numberofcoinsound)]);
 				Instantiate (Slices, transform.position, Quaternion.identity);
 				fruitsprite.color = FruitChangeColor;
 				gameObject.transform.localScale = changesize;
@@ -88,7 +87,6 @@ public class FruitScript : MonoBehaviour {
 			{
 				PlayerPrefs.SetInt("Highscore",score);
 			}
-            int ame =Random.Range(0, numberofcoinsound);
             ScoreSoundsource.PlayOneShot(Bonus);
 				Instantiate (Slices, transform.position, Quaternion.identity);
 				fruitsprite.color = FruitChangeColor;

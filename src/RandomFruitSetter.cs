@@ -12,8 +12,7 @@ public class RandomFruitSetter : MonoBehaviour {
 	void Start () {
 		// The max is exclusive, so only the first three entries can be picked; the array needs at
 		// least three.
-		int fruits = Random.Range (0, 3);
-		Fruit [fruits].SetActive (true);
+		Fruit [Random.Range (0, 3)].SetActive (true);
 	}
 	
 	// Update is called once per frame
