@@ -19,7 +19,6 @@ public class FruitScript : MonoBehaviour {
 	public SpriteRenderer fruitsprite;
 	public  Vector3 ogsize;
 	public Vector3 changesize;
-	private GameObject parts;
 	/// <summary>
 	/// Static, so it is shared by every fruit and keeps its value across scene reloads; Start
 	/// resets it.
